@@ -84,24 +84,23 @@ namespace UnityEngine {
 		}
 
 		/// <summary>
-		/// Calls a script's method by name, as the engine and UI buttons do. It returns false when
-		/// the script has no such method; an exception is logged and the game goes on.
+		/// Calls a script's method by name, as the engine and UI buttons do, when the script has it;
+		/// an exception is logged and the game goes on.
 		/// </summary>
-		public static bool Send(object target, string method, params object[] args) {
+		public static void Send(object target, string method, params object[] args) {
 			Component c = target as Component;
 			if (c != null && (c.destroyed || !c.gameObject.activeInHierarchy)) {
-				return false;
+				return;
 			}
 			MethodInfo m = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
 			if (m == null) {
-				return false;
+				return;
 			}
 			try {
 				m.Invoke(m.IsStatic ? null : target, args);
 			} catch (TargetInvocationException e) {
 				Debug.LogError(e.InnerException);
 			}
-			return true;
 		}
 
 		internal static void awakeAll() {
@@ -320,7 +319,6 @@ namespace UnityEngine {
 	}
 
 	public class Behaviour : Component {
-		public bool enabled = true;
 	}
 
 	public class MonoBehaviour : Behaviour {
@@ -664,7 +662,8 @@ namespace UnityEngine {
 		}
 
 		public static void Save() {
-			File.WriteAllText(file ?? Path.Combine(Application.persistentDataPath, "PlayerPrefs.json"), JsonSerializer.Serialize(all()));
+			string json = JsonSerializer.Serialize(all());
+			File.WriteAllText(file, json);
 		}
 	}
 
