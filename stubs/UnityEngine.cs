@@ -234,17 +234,19 @@ namespace UnityEngine {
 		/// </summary>
 		public GameObject(string name, params Type[] components) {
 			this.name = name;
-			transform = components.Contains(typeof(RectTransform)) ? new RectTransform() : new Transform();
-			transform.gameObject = this;
-			this.components.Add(transform);
+			transform = (Transform)add(components.Contains(typeof(RectTransform)) ? new RectTransform() : new Transform());
 			foreach (Type t in components) {
 				if (t != typeof(RectTransform)) {
-					Component c = (Component)Activator.CreateInstance(t);
-					c.gameObject = this;
-					this.components.Add(c);
+					add((Component)Activator.CreateInstance(t));
 				}
 			}
 			Engine.objects.Add(this);
+		}
+
+		Component add(Component c) {
+			c.gameObject = this;
+			components.Add(c);
+			return c;
 		}
 
 		public GameObject gameObject {
@@ -264,10 +266,7 @@ namespace UnityEngine {
 		}
 
 		public T AddComponent<T>() where T : Component, new() {
-			T c = new T();
-			c.gameObject = this;
-			components.Add(c);
-			return c;
+			return (T)add(new T());
 		}
 
 		public T GetComponent<T>() {
