@@ -268,7 +268,7 @@ public class miniGame1Script : MonoBehaviour
 
         startPanel.gameObject.SetActive(true);
         // The summary uses integer division, so 19 passes give 1 XP unit and 25 give 2. Coins
-        // shown are twice the XP, although coinCountChange(2) added 2 coins per ten passes.
+        // shown are twice the XP, as OnTriggerEnter added them.
         startText.text = "Game Over\nYou got " + ((flyCounterInt/10)* NewBehaviourScript.gameXPandCOINMultiply) + " XP" + "\nand "+ 2* ((flyCounterInt / 10) * NewBehaviourScript.gameXPandCOINMultiply) + " coins.";
     }
 
@@ -289,14 +289,14 @@ public class miniGame1Script : MonoBehaviour
     {
         flyCounterInt += 1;
         flyCounterText.text = flyCounterInt + "";
-        // Every tenth trigger gives 1 XP times the multiplier, 5 happiness and 2 coins. The coin
-        // is parked far off-screen so it disappears once collected.
+        // Every tenth trigger gives 1 XP and 2 coins times the multiplier, and 5 happiness. The
+        // coin is parked far off-screen so it disappears once collected.
         if (flyCounterInt % 10 == 0) // 10 esetenkent xp
         {
             coinGO.transform.position = new Vector3(-10000, -10000, -10000);
             NewBehaviourScript.myPet.petGetXP(1 * NewBehaviourScript.gameXPandCOINMultiply);
             NewBehaviourScript.myPet.petGetHappiness(5,System.DateTime.Now);
-            coinCountChange(2);
+            coinCountChange(2 * NewBehaviourScript.gameXPandCOINMultiply);
         }
         if (NewBehaviourScript.playSound)
         {
