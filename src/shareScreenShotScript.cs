@@ -47,7 +47,10 @@ public class shareScreenShotScript : MonoBehaviour {
 				Debug.Log ("www.isDone");
 				Debug.Log (www.error);
 				guiCamera.SetActive (true);
-				PelreVelSocial.PresentActivitySheetWithImageAndText (www.texture, textToShare);
+				screenShot = www.texture;
+				PelreVelSocial.PresentActivitySheetWithImageAndText (screenShot, textToShare);
+				Destroy (screenShot);
+				www.Dispose ();
 				// Deleted so the next capture does not find the old file.
 				File.Delete (Path.Combine(Application.persistentDataPath, fileName));
 				captured = false;

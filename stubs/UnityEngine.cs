@@ -753,6 +753,12 @@ namespace UnityEngine {
 				error = e.Message;
 			}
 		}
+
+		/// <summary>
+		/// The file was read whole in the constructor, so there is nothing left to release.
+		/// </summary>
+		public void Dispose() {
+		}
 	}
 }
 
