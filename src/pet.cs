@@ -40,16 +40,16 @@ public class Pet {
 	public void petGetFoodToList(int id){
 		myData.boughtFoodNumberInts [id] += 1;
 	
-	
+		PetDataJSonScript.savePetDataToJSon (myData);
 	}
 
 	public void petGetFoodToEat(int id){
 
-		// Eating adds the food's satiety bonus first and then uses up one item. The count is not
-		// checked, so it can go below zero.
-		petGetSatiety (purchasableArrsScript.foodsArr [id].getEatPlusSatiety (), System.DateTime.Now);
-
+		// Eating uses up one item first, so the satiety change saves it with the bonus. The count
+		// is not checked, so it can go below zero.
 		myData.boughtFoodNumberInts [id] -= 1;
+
+		petGetSatiety (purchasableArrsScript.foodsArr [id].getEatPlusSatiety (), System.DateTime.Now);
 
 	}
 
