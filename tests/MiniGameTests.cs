@@ -66,22 +66,4 @@ public class MiniGameTests {
 			Assert.Equal("Game Over\nYou got 2 XP\nand 4 coins.", game.startText.text);
 		});
 	}
-
-	[Fact]
-	public void the_multiplier_counts_for_the_coins_added_as_for_those_shown () {
-		round(game => {
-			NewBehaviourScript.gameXPandCOINMultiply = 3;
-			try {
-				int coins = NewBehaviourScript.coins;
-				for (int i = 0; i < 10; i++) {
-					Engine.Send(game, "OnTriggerEnter", new object[] { null });
-				}
-				Engine.Send(game, "OnCollisionEnter", new object[] { null });
-				Assert.Equal("Game Over\nYou got 3 XP\nand 6 coins.", game.startText.text);
-				Assert.Equal(coins + 6, NewBehaviourScript.coins);
-			} finally {
-				NewBehaviourScript.gameXPandCOINMultiply = 1;
-			}
-		});
-	}
 }

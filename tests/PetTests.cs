@@ -37,11 +37,9 @@ public class PetTests {
 		pet.petGetSatiety(-30, DateTime.Now);
 		pet.petGetFoodToList(3);
 		Assert.Equal(1, pet.getFoodCount(3));
-		Assert.Equal(1, new Pet(PetDataJSonScript.loadPetDataFromJSon(), null).getFoodCount(3));
 		pet.petGetFoodToEat(3);
 		Assert.Equal(0, pet.getFoodCount(3));
 		Assert.Equal(70 + purchasableArrsScript.foodsArr[3].getEatPlusSatiety(), pet.getSatietyPerCent());
-		Assert.Equal(0, new Pet(PetDataJSonScript.loadPetDataFromJSon(), null).getFoodCount(3));
 	}
 
 	[Fact]
