@@ -271,159 +271,159 @@ public class purchasableArrsScript : MonoBehaviour {
 			}else if(elementType>=15 && elementType<=19){
 				currentString = "bedroom";
 			}
-			int stoneId = -1;
+			int slot = -1;
 			// Bought flags are keyed by slot position, not by item name. Inserting, removing or
 			// reordering an entry shifts every later slot, so those items read another item's
-			// flag. stoneId starts at -1, so the first entry takes slot 0. Free entries pass true
+			// flag. slot starts at -1, so the first entry takes slot 0. Free entries pass true
 			// and never read a key.
-			elementArr[stoneId+=1] = new purchasableElement("Stone","stone",1,0,true);
+			elementArr[slot+=1] = new purchasableElement("Stone","stone",1,0,true);
 			// Only bedroom2 (elementType 17) gets the pokeballs entries. Each one pushes every
 			// later bedroom2 slot down by one.
 			if(elementType == 17){
-				elementArr[stoneId += 1] = new purchasableElement("Red and White","pokeballs/poke1",1,0,true);
+				elementArr[slot += 1] = new purchasableElement("Red and White","pokeballs/poke1",1,0,true);
 			}
-			elementArr[stoneId+=1] =new purchasableElement("Stone Brick","stonebrick",1,0,true);
-			// C# evaluates the array index, including stoneId += 1, before the right-hand side, so
+			elementArr[slot+=1] =new purchasableElement("Stone Brick","stonebrick",1,0,true);
+			// C# evaluates the array index, including slot += 1, before the right-hand side, so
 			// the key always names this element's own slot. Example: bathroom2's Stone Slab goes
 			// in slot 2 and reads "bathroom2_2"; in bedroom2 it goes in slot 3 and reads
 			// "bedroom2_3".
-			elementArr[stoneId+=1] = new purchasableElement("Stone Slab","stoneslab",1,150,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+stoneId)== 1);
+			elementArr[slot+=1] = new purchasableElement("Stone Slab","stoneslab",1,150,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+slot)== 1);
 			// bedroom2 skips Red Carpet, so from here on its slot numbers differ from the other
 			// room arrays.
 			if(elementType != 17){
-				elementArr[stoneId += 1] = new purchasableElement("Red Carpet","carpet_red",1,150,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+stoneId)== 1);
+				elementArr[slot += 1] = new purchasableElement("Red Carpet","carpet_red",1,150,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+slot)== 1);
 			}
-			elementArr[stoneId += 1] = new purchasableElement("Stone Square","stonebrick2",1,300,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+stoneId)== 1);
-			elementArr[stoneId += 1] = new purchasableElement("Wood","wood",2,350,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+stoneId)== 1);
-			elementArr[stoneId += 1] = new purchasableElement("Sandstone","sandstone",2,400,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+stoneId)== 1);
-			elementArr[stoneId += 1] = new purchasableElement("Cobble","cobble",3,400,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+stoneId)== 1);
-			elementArr[stoneId += 1] = new purchasableElement("Lapis","lapis",3,600,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+stoneId)== 1);
-			elementArr[stoneId += 1] = new purchasableElement("Nether Brick","nether_brick",4,600,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+stoneId)== 1);
-			elementArr[stoneId += 1] = new purchasableElement("Dark Wood","wood2",5,650,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+stoneId)== 1);
-			elementArr[stoneId += 1] = new purchasableElement("Plate","plate",6,800,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+stoneId)== 1);
-			elementArr[stoneId += 1] = new purchasableElement("Quartz","quartz",7,800,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+stoneId)== 1);
+			elementArr[slot += 1] = new purchasableElement("Stone Square","stonebrick2",1,300,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+slot)== 1);
+			elementArr[slot += 1] = new purchasableElement("Wood","wood",2,350,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+slot)== 1);
+			elementArr[slot += 1] = new purchasableElement("Sandstone","sandstone",2,400,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+slot)== 1);
+			elementArr[slot += 1] = new purchasableElement("Cobble","cobble",3,400,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+slot)== 1);
+			elementArr[slot += 1] = new purchasableElement("Lapis","lapis",3,600,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+slot)== 1);
+			elementArr[slot += 1] = new purchasableElement("Nether Brick","nether_brick",4,600,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+slot)== 1);
+			elementArr[slot += 1] = new purchasableElement("Dark Wood","wood2",5,650,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+slot)== 1);
+			elementArr[slot += 1] = new purchasableElement("Plate","plate",6,800,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+slot)== 1);
+			elementArr[slot += 1] = new purchasableElement("Quartz","quartz",7,800,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+slot)== 1);
 			if(elementType == 17){
-				elementArr[stoneId += 1] = new purchasableElement("White and White","pokeballs/poke2",1,1500,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+stoneId)== 1);
+				elementArr[slot += 1] = new purchasableElement("White and White","pokeballs/poke2",1,1500,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+slot)== 1);
 			}
-			elementArr[stoneId += 1] = new purchasableElement("Red","red_stone",8,1500,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+stoneId)== 1);
-			elementArr[stoneId += 1] = new purchasableElement("Endframe","endframe",9,2500,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+stoneId)== 1);
+			elementArr[slot += 1] = new purchasableElement("Red","red_stone",8,1500,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+slot)== 1);
+			elementArr[slot += 1] = new purchasableElement("Endframe","endframe",9,2500,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+slot)== 1);
 			// Only bathroom4 (elementType 9) gets these entries, which pass two texture names
 			// instead of one.
 			if(elementType == 9){
-				elementArr[stoneId += 1] = new purchasableElement("Wood and Lapis","wood","lapis",17,5000,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+stoneId)== 1);
+				elementArr[slot += 1] = new purchasableElement("Wood and Lapis","wood","lapis",17,5000,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+slot)== 1);
 			}
 			if(elementType == 17){
-				elementArr[stoneId += 1] = new purchasableElement("Black Yellow White","pokeballs/poke3",2,3000,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+stoneId)== 1);
+				elementArr[slot += 1] = new purchasableElement("Black Yellow White","pokeballs/poke3",2,3000,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+slot)== 1);
 			}
 			if(elementType == 17){
-				elementArr[stoneId += 1] = new purchasableElement("Red and White 2","pokeballs/poke4",3,4000,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+stoneId)== 1);
+				elementArr[slot += 1] = new purchasableElement("Red and White 2","pokeballs/poke4",3,4000,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+slot)== 1);
 			}
-			elementArr[stoneId += 1] = new purchasableElement("Iron Block","ironblock",10,5500,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+stoneId)== 1);
+			elementArr[slot += 1] = new purchasableElement("Iron Block","ironblock",10,5500,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+slot)== 1);
 			if(elementType == 17){
-				elementArr[stoneId += 1] = new purchasableElement("Military","pokeballs/poke5",4,6000,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+stoneId)== 1);
+				elementArr[slot += 1] = new purchasableElement("Military","pokeballs/poke5",4,6000,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+slot)== 1);
 			}
-			elementArr[stoneId += 1] = new purchasableElement("Glass","glass",12,8000,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+stoneId)== 1);
-			elementArr[stoneId += 1] = new purchasableElement("Gold","gold",14,8000,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+stoneId)== 1);
+			elementArr[slot += 1] = new purchasableElement("Glass","glass",12,8000,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+slot)== 1);
+			elementArr[slot += 1] = new purchasableElement("Gold","gold",14,8000,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+slot)== 1);
 			if(elementType == 17){
-				elementArr[stoneId += 1] = new purchasableElement("Golden","pokeballs/poke6",5,9000,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+stoneId)== 1);
+				elementArr[slot += 1] = new purchasableElement("Golden","pokeballs/poke6",5,9000,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+slot)== 1);
 			}
 			if(elementType == 17){
-				elementArr[stoneId += 1] = new purchasableElement("Purple","pokeballs/poke7",8,10000,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+stoneId)== 1);
+				elementArr[slot += 1] = new purchasableElement("Purple","pokeballs/poke7",8,10000,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+slot)== 1);
 			}
-			elementArr[stoneId += 1] = new purchasableElement("Diamond","diamond",16,10000,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+stoneId)== 1);
+			elementArr[slot += 1] = new purchasableElement("Diamond","diamond",16,10000,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+slot)== 1);
 			if(elementType == 17){
-				elementArr[stoneId += 1] = new purchasableElement("Candy","pokeballs/poke8",10,12500,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+stoneId)== 1);
+				elementArr[slot += 1] = new purchasableElement("Candy","pokeballs/poke8",10,12500,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+slot)== 1);
 			}
-			elementArr[stoneId += 1] = new purchasableElement("Diamond Glass","diamond_glass",18,15000,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+stoneId)== 1);
+			elementArr[slot += 1] = new purchasableElement("Diamond Glass","diamond_glass",18,15000,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+slot)== 1);
 			if(elementType == 9){
-				elementArr[stoneId += 1] = new purchasableElement("Red Stone and Gold","red_stone","gold",30,15000,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+stoneId)== 1);
-			}
-			if(elementType == 9){
-				elementArr[stoneId += 1] = new purchasableElement("Diamond and Quartz","diamond","quartz",19,16000,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+stoneId)== 1);
+				elementArr[slot += 1] = new purchasableElement("Red Stone and Gold","red_stone","gold",30,15000,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+slot)== 1);
 			}
 			if(elementType == 9){
-				elementArr[stoneId += 1] = new purchasableElement("Glass and Gold","glass","gold",25,25000,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+stoneId)== 1);
+				elementArr[slot += 1] = new purchasableElement("Diamond and Quartz","diamond","quartz",19,16000,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+slot)== 1);
 			}
-			if(elementType == 17){
-				elementArr[stoneId += 1] = new purchasableElement("Blue and Yellow","pokeballs/poke9",14,15500,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+stoneId)== 1);
-			}
-			if(elementType == 17){
-				elementArr[stoneId += 1] = new purchasableElement("Black","pokeballs/poke10",17,20000,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+stoneId)== 1);
-			}
-			if(elementType == 17){
-				elementArr[stoneId += 1] = new purchasableElement("Yellow Red Blue","pokeballs/poke11",21,30000,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+stoneId)== 1);
-			}
-			elementArr[stoneId += 1] = new purchasableElement("Emerald","emerald",20,30000,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+stoneId)== 1);
 			if(elementType == 9){
-				elementArr[stoneId += 1] = new purchasableElement("Stone Brick and Emerald","stonebrick","emerald",18,35000,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+stoneId)== 1);
+				elementArr[slot += 1] = new purchasableElement("Glass and Gold","glass","gold",25,25000,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+slot)== 1);
 			}
-			elementArr[stoneId += 1] = new purchasableElement("Water","water",22,50000,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+stoneId)== 1);
+			if(elementType == 17){
+				elementArr[slot += 1] = new purchasableElement("Blue and Yellow","pokeballs/poke9",14,15500,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+slot)== 1);
+			}
+			if(elementType == 17){
+				elementArr[slot += 1] = new purchasableElement("Black","pokeballs/poke10",17,20000,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+slot)== 1);
+			}
+			if(elementType == 17){
+				elementArr[slot += 1] = new purchasableElement("Yellow Red Blue","pokeballs/poke11",21,30000,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+slot)== 1);
+			}
+			elementArr[slot += 1] = new purchasableElement("Emerald","emerald",20,30000,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+slot)== 1);
 			if(elementType == 9){
-				elementArr[stoneId += 1] = new purchasableElement("Water and Stone","water","stone",15,55000,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+stoneId)== 1);
+				elementArr[slot += 1] = new purchasableElement("Stone Brick and Emerald","stonebrick","emerald",18,35000,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+slot)== 1);
+			}
+			elementArr[slot += 1] = new purchasableElement("Water","water",22,50000,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+slot)== 1);
+			if(elementType == 9){
+				elementArr[slot += 1] = new purchasableElement("Water and Stone","water","stone",15,55000,PlayerPrefs.GetInt(currentString+currentChosenInt+"_"+slot)== 1);
 			}
 
 			/// Vraca da originalne duzine stari nizovi zbog dinamicnagnog dodavanja
 			switch (elementType){
 			case 0:
 			default:
-				Array.Resize(ref livingroom0, stoneId + 1);
+				Array.Resize(ref livingroom0, slot + 1);
 				break;
 			case 1:
-				Array.Resize(ref livingroom1, stoneId + 1);
+				Array.Resize(ref livingroom1, slot + 1);
 				break;
 			case 2:
-				Array.Resize(ref livingroom2, stoneId + 1);
+				Array.Resize(ref livingroom2, slot + 1);
 				break;
 			case 3:
-				Array.Resize(ref livingroom3, stoneId + 1);
+				Array.Resize(ref livingroom3, slot + 1);
 				break;
 			case 4:
-				Array.Resize(ref livingroom4, stoneId + 1);
+				Array.Resize(ref livingroom4, slot + 1);
 				break;
 			case 5:
-				Array.Resize(ref bathroom0, stoneId + 1);
+				Array.Resize(ref bathroom0, slot + 1);
 				break;
 			case 6:
-				Array.Resize(ref bathroom1, stoneId + 1);
+				Array.Resize(ref bathroom1, slot + 1);
 				break;
 			case 7:
-				Array.Resize(ref bathroom2, stoneId + 1);
+				Array.Resize(ref bathroom2, slot + 1);
 				break;
 			case 8:
-				Array.Resize(ref bathroom3, stoneId + 1);
+				Array.Resize(ref bathroom3, slot + 1);
 				break;
 			case 9:
-				Array.Resize(ref bathroom4, stoneId + 1);
+				Array.Resize(ref bathroom4, slot + 1);
 				break;
 			case 10:
-				Array.Resize(ref bathroom5, stoneId + 1);
+				Array.Resize(ref bathroom5, slot + 1);
 				break;
 			case 11:
-				Array.Resize(ref kitchen0, stoneId + 1);
+				Array.Resize(ref kitchen0, slot + 1);
 				break;
 			case 12:
-				Array.Resize(ref kitchen1, stoneId + 1);
+				Array.Resize(ref kitchen1, slot + 1);
 				break;
 			case 13:
-				Array.Resize(ref kitchen2, stoneId + 1);
+				Array.Resize(ref kitchen2, slot + 1);
 				break;
 			case 14:
-				Array.Resize(ref kitchen3, stoneId + 1);
+				Array.Resize(ref kitchen3, slot + 1);
 				break;
 			case 15:
-				Array.Resize(ref bedroom0, stoneId + 1);
+				Array.Resize(ref bedroom0, slot + 1);
 				break;
 			case 16:
-				Array.Resize(ref bedroom1, stoneId + 1);
+				Array.Resize(ref bedroom1, slot + 1);
 				break;
 			case 17:
-				Array.Resize(ref bedroom2, stoneId + 1);
+				Array.Resize(ref bedroom2, slot + 1);
 				break;
 			case 18:
-				Array.Resize(ref bedroom3, stoneId + 1);
+				Array.Resize(ref bedroom3, slot + 1);
 				break;
 			case 19:
-				Array.Resize(ref bedroom4, stoneId + 1);
+				Array.Resize(ref bedroom4, slot + 1);
 				break;
 			}
 		}
@@ -433,106 +433,106 @@ public class purchasableArrsScript : MonoBehaviour {
 		// size here too, or the extra write throws; too large a size leaves null slots at the end.
 		// Keys are "wardrobe" + category + "_" + slot, e.g. Pink skin reads "wardrobe0_1".
 		wardrobe0 = new purchasableElement[19];
-		purchasableElement[] currentWardrobeArr0 = wardrobe0;
+		purchasableElement[] currentWardrobeArr = wardrobe0;
 		int currentCat = 0;
 		int cloth = -1;
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("White","pet/skin10",1,0,true);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Pink","pet/skin7",1,150,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Green","pet/skin19",1,150,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Rainbow","pet/skin6",2,300,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Zebra","pet/skin17",2,300,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Kid","pet/skin18",2,300,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Evil","pet/skin4",5,500,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Skeleton","pet/skin11",5,500,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Neon","pet/skin15",7,1000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Xmas","pet/skin8",7,1500,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Bat","pet/skin1",9,3000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Spider","pet/skin12",9,3000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Super","pet/skin13",9,3000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Iron","pet/skin9",9,3000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Retro","pet/skin16",12,5000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Cow","pet/skin2",15,10000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Panda","pet/skin5",15,10000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Tiger","pet/skin14",15,10000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Golden","pet/skin3",20,50000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("White","pet/skin10",1,0,true);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Pink","pet/skin7",1,150,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Green","pet/skin19",1,150,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Rainbow","pet/skin6",2,300,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Zebra","pet/skin17",2,300,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Kid","pet/skin18",2,300,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Evil","pet/skin4",5,500,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Skeleton","pet/skin11",5,500,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Neon","pet/skin15",7,1000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Xmas","pet/skin8",7,1500,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Bat","pet/skin1",9,3000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Spider","pet/skin12",9,3000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Super","pet/skin13",9,3000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Iron","pet/skin9",9,3000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Retro","pet/skin16",12,5000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Cow","pet/skin2",15,10000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Panda","pet/skin5",15,10000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Tiger","pet/skin14",15,10000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Golden","pet/skin3",20,50000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
 
 		// cloth restarts at -1 so shoes start at slot 0. The size 13 must equal the number of
 		// entries below.
 		wardrobe1 = new purchasableElement[13];
-		currentWardrobeArr0 = wardrobe1;
+		currentWardrobeArr = wardrobe1;
 		currentCat = 1;
 		cloth = -1;
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("No shoes","pet/empty",1,0,true);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Yellow","pet/shoes1",1,150,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("White","pet/shoes2",2,150,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Pink","pet/shoes5",3,400,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Blue","pet/shoes7",3,400,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Purple","pet/shoes8",6,400,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Green","pet/shoes9",8,700,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Black","pet/shoes10",10,850,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Xmas","pet/shoes3",10,1000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Forest","pet/shoes4",12,1000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Earth","pet/shoes6",15,3000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Rainbow","pet/shoes11",18,5000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Night","pet/shoes12",25,10000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("No shoes","pet/empty",1,0,true);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Yellow","pet/shoes1",1,150,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("White","pet/shoes2",2,150,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Pink","pet/shoes5",3,400,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Blue","pet/shoes7",3,400,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Purple","pet/shoes8",6,400,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Green","pet/shoes9",8,700,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Black","pet/shoes10",10,850,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Xmas","pet/shoes3",10,1000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Forest","pet/shoes4",12,1000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Earth","pet/shoes6",15,3000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Rainbow","pet/shoes11",18,5000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Night","pet/shoes12",25,10000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
 
 		// Hats: the size 14 must equal the number of entries below. Slots 0 and 1 are free.
 		wardrobe2 = new purchasableElement[14];
-		currentWardrobeArr0 = wardrobe2;
+		currentWardrobeArr = wardrobe2;
 		currentCat = 2;
 		cloth = -1;
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("No hat","pet/empty",1,0,true);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("No hat","pet/empty",1,0,true);
 		// The Yellow cap is free and never reads a key, so category 2 slot 1 counts as owned from
 		// the start.
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Yellow","pet/cap1",1,0,true);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Blue","pet/cap2",1,150,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Purple","pet/cap5",3,500,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Red","pet/cap6",3,600,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Lemon","pet/cap7",4,600,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Green","pet/cap4",7,1500,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Blue","pet/cap8",8,1500,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Earth","pet/cap3",10,1900,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Black","pet/cap9",14,2500,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Pink","pet/cap10",15,2500,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("White","pet/cap11",17,5000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Xmas","pet/cap12",19,10000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Crown","pet/cap13",21,50000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Yellow","pet/cap1",1,0,true);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Blue","pet/cap2",1,150,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Purple","pet/cap5",3,500,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Red","pet/cap6",3,600,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Lemon","pet/cap7",4,600,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Green","pet/cap4",7,1500,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Blue","pet/cap8",8,1500,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Earth","pet/cap3",10,1900,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Black","pet/cap9",14,2500,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Pink","pet/cap10",15,2500,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("White","pet/cap11",17,5000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Xmas","pet/cap12",19,10000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Crown","pet/cap13",21,50000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
 		
 		// Glasses: the size 14 must equal the number of entries below.
 		wardrobe3 = new purchasableElement[14];
-		currentWardrobeArr0 = wardrobe3;
+		currentWardrobeArr = wardrobe3;
 		currentCat = 3;
 		cloth = -1;
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("No glasses","pet/empty",1,0,true);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Purple","pet/glasses7",1,150,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Orange","pet/glasses8",4,250,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Green","pet/glasses10",6,250,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Pink","pet/glasses11",8,1000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Gray","pet/glasses12",9,1500,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Red","pet/glasses4",10,1500,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Light blue","pet/glasses5",12,2000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Blue","pet/glasses6",13,2000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Disco","pet/glasses2",13,5000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Earth","pet/glasses3",14,6000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Yellow","pet/glasses9",14,10000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("3D","pet/glasses13",15,15000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Deal with it","pet/glasses1",17,15000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("No glasses","pet/empty",1,0,true);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Purple","pet/glasses7",1,150,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Orange","pet/glasses8",4,250,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Green","pet/glasses10",6,250,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Pink","pet/glasses11",8,1000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Gray","pet/glasses12",9,1500,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Red","pet/glasses4",10,1500,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Light blue","pet/glasses5",12,2000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Blue","pet/glasses6",13,2000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Disco","pet/glasses2",13,5000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Earth","pet/glasses3",14,6000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Yellow","pet/glasses9",14,10000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("3D","pet/glasses13",15,15000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Deal with it","pet/glasses1",17,15000,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
 
 		// Eyes: the size 8 must equal the number of entries below.
 		wardrobe4 = new purchasableElement[8];
-		currentWardrobeArr0 = wardrobe4;
+		currentWardrobeArr = wardrobe4;
 		currentCat = 4;
 		cloth = -1;
 		// Every eye option uses the same texture and differs only by the tint Color. Green and Red
 		// are free and never read a key.
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Green","pet/eyes",eyeColorGreen,1,0,true);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Red","pet/eyes",eyeColorRed,1,0,true);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Blue","pet/eyes",eyeColorBlue,3,150,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Black","pet/eyes",eyeColorBlack,6,250,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Yellow","pet/eyes",eyeColorYellow,9,400,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Pink","pet/eyes",eyeColorPink,12,500,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Gray","pet/eyes",eyeColorGray,15,600,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
-		currentWardrobeArr0[cloth+=1] = new purchasableElement("Orange","pet/eyes",eyeColorOrange,18,750,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Green","pet/eyes",eyeColorGreen,1,0,true);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Red","pet/eyes",eyeColorRed,1,0,true);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Blue","pet/eyes",eyeColorBlue,3,150,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Black","pet/eyes",eyeColorBlack,6,250,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Yellow","pet/eyes",eyeColorYellow,9,400,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Pink","pet/eyes",eyeColorPink,12,500,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Gray","pet/eyes",eyeColorGray,15,600,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
+		currentWardrobeArr[cloth+=1] = new purchasableElement("Orange","pet/eyes",eyeColorOrange,18,750,PlayerPrefs.GetInt(currentString2+currentCat+"_"+cloth)== 1);
 	}
 	/// <summary>
 	/// Several members share a value, which C# enums allow. Converting such a number back to a name
