@@ -14,7 +14,7 @@ public class admobshower : MonoBehaviour {
 		
 		// The static flag makes any later copy, such as one created when a scene reloads, destroy
 		// itself.
-		if (t==true){
+		if (created==true){
 			Destroy(gameObject);
 			return;
 		}
@@ -24,7 +24,7 @@ public class admobshower : MonoBehaviour {
 
 		
 
-		t=true;
+		created=true;
 
 
 		// A stored flag of 1 skips creating the banner entirely.
@@ -53,7 +53,7 @@ public class admobshower : MonoBehaviour {
 
 	BannerView bannerView;
 
-	static bool t;
+	static bool created;
 
 	/// <summary>
 	/// Saves immediately so the no-ads choice survives a crash. It hides the banner only if one was
