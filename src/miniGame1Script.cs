@@ -115,7 +115,7 @@ public class miniGame1Script : MonoBehaviour
         // odd index.
         for (int i = 0; i < tubeArrLenght / 2; i= i+1)
         {
-            float s = (float)Random.Range(tubePosYMin, tubePosYMax);
+            float s = Random.Range(tubePosYMin, tubePosYMax);
             Debug.Log("    s "+s);
             tubeArr[i * 2] = Instantiate(upPrefab, new Vector3(elsoOszlopX + (i * tubeDistanceX), s, playerCharacterGOZ + 3.2f), tubeRot) as GameObject;
             tubeArr[i * 2].GetComponent<Rigidbody>().isKinematic = true;
@@ -367,7 +367,7 @@ public class miniGame1Script : MonoBehaviour
 
 
                     float newXpos = tubeArr[lastInd * 2].transform.position.x;
-                    float s = (float)Random.Range(tubePosYMin, tubePosYMax);
+                    float s = Random.Range(tubePosYMin, tubePosYMax);
                     tubeArr[nextLeftOutTubeInd * 2].transform.position = new Vector3(newXpos + tubeDistanceX, s, playerCharacterGOZ + 3.2f); // come around
                     tubeArr[nextLeftOutTubeInd * 2 + 1].transform.position = new Vector3(newXpos + tubeDistanceX, s - tubeDistanceY, playerCharacterGOZ + 3.2f); // come around
 

@@ -221,28 +221,28 @@ public class Pet {
 
 	public int getHappinessPerCent(){
 		// Integer percent, truncated. For example, 57 out of 100 gives 57.
-		return (int)((((float)myData.happiness / (float)PetData.maxQualityValue)) * 100f) ;
+		return (int)((float)myData.happiness / PetData.maxQualityValue * 100f) ;
 
 
 	}
 
 	public int getCleanlinessPerCent(){
 
-		return (int)((((float)myData.cleanliness / (float)PetData.maxQualityValue)) * 100f);
+		return (int)((float)myData.cleanliness / PetData.maxQualityValue * 100f);
 
 
 	}
 
 	public int getToiletPerCent(){
 		
-		return (int)((((float)myData.toilet / (float)PetData.maxQualityValue)) * 100f);
+		return (int)((float)myData.toilet / PetData.maxQualityValue * 100f);
 		
 		
 	}
 
 	public int getRelaxedPerCent(){
 		
-		return (int)((((float)myData.relaxed / (float)PetData.maxQualityValue)) * 100f) ;
+		return (int)((float)myData.relaxed / PetData.maxQualityValue * 100f) ;
 		
 		
 	}
@@ -250,7 +250,7 @@ public class Pet {
 
 	public int getSatietyPerCent(){
 		
-		return (int)((((float)myData.satiety / (float)PetData.maxQualityValue)) * 100f) ;
+		return (int)((float)myData.satiety / PetData.maxQualityValue * 100f) ;
 		
 		
 	}
@@ -265,7 +265,7 @@ public class Pet {
 	public float getNextLevelPerCent(){
 
 		// xp as a percent of the threshold. For example, 15 xp with a threshold of 20 gives 75.
-		return (float)myData.xp / ((float)myData.xpToNextLevel / 100f);
+		return (float)myData.xp / (myData.xpToNextLevel / 100f);
 
 	}
 
