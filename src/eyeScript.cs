@@ -83,7 +83,7 @@ public class eyeScript : MonoBehaviour {
 	/// </summary>
 	void setTextures(){
 
-		int actEyeInt = 2;
+		int actEyeInt = (int)EyeEnum.LookCenter_Standard;
 
 		if (myEyeTimePairList.Count > 0) {
 			actEyeInt = (int)myEyeTimePairList[0].whicheye;
