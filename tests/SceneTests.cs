@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Main-scene jobs run in this process: the animator's callbacks, flying food, a completed
+/// The main scene run in this process: the animator's callbacks, flying food, a completed
 /// purchase and the effects.
 /// </summary>
 public class SceneTests {

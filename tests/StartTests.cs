@@ -8,7 +8,7 @@ using Newtonsoft.Json;
 using Xunit;
 
 /// <summary>
-/// The jobs that start from the main scene, typed into the start as a user would.
+/// What a player does from the main scene, typed into the start as a user would.
 /// </summary>
 public class StartTests {
 
